@@ -9,8 +9,8 @@ public class Station : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Destroy is re-armed every frame, so the object is removed ten seconds after the last
-        // call, not after the first.
+        // Destroy is asked again every frame, but the first call's time stands, so the object is
+        // removed ten seconds after it starts.
         Destroy(gameObject, 10);
         transform.Translate(Vector3.forward * 2 * Time.deltaTime);
     }
