@@ -75,18 +75,22 @@ namespace UnityEngine
 		// Adds a scene to the build's scene list: its name and the code that makes its objects.
 		public static void AddScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
 
+		// A tap at a screen point, for the first GUI button in the next frame whose rect holds it.
 		public static void Tap(float x, float y)
 		{
 			tap = new KeyValuePair<float, float>(x, y);
 			Frame(0.02f);
 		}
 
+		// A run of seconds in 0.02 s frames.
 		public static void Run(float seconds)
 		{
 			for (int i = 0; i < Math.Round(seconds / 0.02f); i++)
 				Frame(0.02f);
 		}
 
+		// Start for what is new; FixedUpdate, the bodies and the triggers unless time stands still;
+		// Update, the agents' move, LateUpdate, OnGUI; then what was destroyed leaves.
 		public static void Frame(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
