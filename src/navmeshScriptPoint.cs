@@ -90,8 +90,6 @@ public class navmeshScriptPoint : MonoBehaviour {
         // Turn rate follows speed but stays within 12 to 18.
         if (levelnum == 27)
         {
-            // e.g. speed 30 gives 15, which falls in range and is then reset to 30 / 1.5 = 20, so
-            // values above 18 can still come out.
             agent.angularSpeed = NavAgentHelper.speed/2;
 
 
@@ -108,7 +106,7 @@ public class navmeshScriptPoint : MonoBehaviour {
             }
             else
             {
-                agent.angularSpeed = NavAgentHelper.speed/1.5f;
+                agent.angularSpeed = NavAgentHelper.speed/2;
 
             }
 

@@ -102,6 +102,9 @@ public class GameTests
 		Assert.Equal(27, car1.count);
 		Engine.Frame(0.02f);
 		Assert.Equal(0, car1.count);
+		NavAgentHelper.speed = 30;
+		Engine.Frame(0.02f);
+		Assert.Equal(15, car1.GetComponent<NavMeshAgent>().angularSpeed);
 	}
 
 	[Fact]
